@@ -1,0 +1,8 @@
+using System.Windows.Documents;
+
+namespace MIR.Files.Retrieve.Views
+{
+    public class FlowDocumentItemView : Paragraph
+    {
+    }
+}
