@@ -1,0 +1,110 @@
+using System.Linq;
+using System.Threading;
+using MIR.Files.Retrieve.ViewModels;
+using Xunit;
+
+namespace MIR.Files.Retrieve.Tests
+{
+    public class SearchTests
+    {
+        [Fact]
+        public void GalileoSearchListsRecordsNewestFirst()
+        {
+            TestHost.Data(
+                "SYSTEM;GALILEO",
+                "OFFICE;7ABC",
+                "MIR;7ABC;10041;02DEC26;PRN001;K7Q2ZD;SMITH/JOHN MR;1254567890123;BA 117 12DEC LHR JFK",
+                "MIR;7ABC;10043;05DEC26;PRN002;M9S4YB;;1257654321098;AF 006 20DEC CDG JFK",
+                "MIR;7ABC;10042;03DEC26;PRN001;L8R3XA;MILLER/ANNA MS;;");
+
+            RetrieveMIRViewModel vm = TestHost.Search("7abc");
+
+            Assert.Equal(3, vm.MyList.Count);
+            Assert.Equal(new[] { "10043", "05DEC26", "PRN002", "M9S4YB", null, "1257654321098", "AF 006 20DEC CDG JFK " }, TestHost.Row(vm.MyList[0]));
+            Assert.Equal(new[] { "10042", "03DEC26", "PRN001", "L8R3XA", "MILLER/ANNA MS   ", null, null }, TestHost.Row(vm.MyList[1]));
+            Assert.Equal(new[] { "10041", "02DEC26", "PRN001", "K7Q2ZD", "SMITH/JOHN MR    ", "1254567890123", "BA 117 12DEC LHR JFK " }, TestHost.Row(vm.MyList[2]));
+            Assert.Equal("3 available for retrieving MIR files found in PCC 7ABC", vm.LabelRespons);
+        }
+
+        [Fact]
+        public void OtherLayoutReadsPrinterFromLniata()
+        {
+            TestHost.Data(
+                "SYSTEM;APOLLO",
+                "OFFICE;1XY",
+                "MIR;1XY;20001;02DEC26;LN0042;K7Q2ZD;SMITH/JOHN MR;1254567890123;BA 117 12DEC LHR JFK",
+                "MIR;1XY;20002;03DEC26;LN0043;L8R3XA;MILLER/ANNA MS;;");
+
+            RetrieveMIRViewModel vm = TestHost.Search("1xy");
+
+            Assert.Equal(new[] { "20002", null, "LN0043", null, "MILLER/ANNA MS   ", null, null }, TestHost.Row(vm.MyList[0]));
+            Assert.Equal(new[] { "20001", null, "LN0042", null, "SMITH/JOHN MR    ", null, "BA 117 12DEC LHR JFK " }, TestHost.Row(vm.MyList[1]));
+            Assert.Equal("2 available for retrieving MIR files found in PCC 1XY", vm.LabelRespons);
+        }
+
+        [Fact]
+        public void SearchStopsWithTheReasonOnItsLabel()
+        {
+            TestHost.Data("SYSTEM;GALILEO", "SIGNED OFF", "OFFICE;7ABC");
+            Assert.Equal("Please sign in", TestHost.Search("7ABC").LabelRespons);
+
+            TestHost.Data("SYSTEM;GALILEO", "OFFICE;7ABC", "OFFICE;9SB1;SB", "MIR;9SB1;10041;02DEC26;PRN001;K7Q2ZD;SMITH/JOHN MR;;");
+            Assert.Equal("Please check PCC", TestHost.Search("8XYZ").LabelRespons);
+            RetrieveMIRViewModel vm = TestHost.Search("9sb1");
+            Assert.Equal("9SB1 is a Service Bureau", vm.LabelRespons);
+            Assert.Empty(vm.MyList);
+
+            Assert.False(new RetrieveMIRViewModel { PCC = "" }.RetrieveCommand.CanExecute(null));
+        }
+
+        /// <summary>
+        /// Presses Pause while the first row is being added on the UI thread.
+        /// </summary>
+        class PauseOnFirstRow : SynchronizationContext
+        {
+            private readonly RetrieveMIRViewModel vm;
+            private bool pressed;
+
+            public PauseOnFirstRow(RetrieveMIRViewModel vm)
+            {
+                this.vm = vm;
+            }
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                d(state);
+                if (!pressed)
+                {
+                    pressed = true;
+                    vm.PauseProcess.Execute(null);
+                }
+            }
+        }
+
+        [Fact]
+        public void PauseHoldsTheSearchAndContinueFinishesIt()
+        {
+            TestHost.Data(
+                "SYSTEM;GALILEO",
+                "OFFICE;7ABC",
+                "MIR;7ABC;10041;02DEC26;PRN001;K7Q2ZD;SMITH/JOHN MR;;",
+                "MIR;7ABC;10042;03DEC26;PRN001;L8R3XA;MILLER/ANNA MS;;",
+                "MIR;7ABC;10043;05DEC26;PRN002;M9S4YB;BROWN/PAUL MR;;");
+            RetrieveMIRViewModel vm = new RetrieveMIRViewModel();
+
+            TestHost.Search("7ABC", vm, new PauseOnFirstRow(vm));
+            Thread.Sleep(300);
+
+            Assert.Equal("*** Paused ***", vm.LabelRespons);
+            Assert.Equal("CONTINUE", vm.Pause_Continue_Label);
+            Assert.Single(vm.MyList);
+
+            vm.PauseProcess.Execute(null);
+            TestHost.WaitUntil(() => vm.RetrieveCommand.CanExecute(null));
+
+            Assert.Equal("PAUSE", vm.Pause_Continue_Label);
+            Assert.Equal(new[] { "10043", "10042", "10041" }, vm.MyList.Select(r => r.Seq_number));
+            Assert.Equal("3 available for retrieving MIR files found in PCC 7ABC", vm.LabelRespons);
+        }
+    }
+}
