@@ -7,6 +7,11 @@ namespace MIR.Files.Retrieve.Tests
 {
     public class SearchTests
     {
+        private static string[] Row(MirFileData row)
+        {
+            return new[] { row.Seq_number, row.Date, row.Mir_printer, row.Locator, row.Passenger, row.Ticket_number, row.Segment };
+        }
+
         [Fact]
         public void GalileoSearchListsRecordsNewestFirst()
         {
@@ -20,9 +25,9 @@ namespace MIR.Files.Retrieve.Tests
             RetrieveMIRViewModel vm = TestHost.Search("7abc");
 
             Assert.Equal(3, vm.MyList.Count);
-            Assert.Equal(new[] { "10043", "05DEC26", "PRN002", "M9S4YB", null, "1257654321098", "AF 006 20DEC CDG JFK " }, TestHost.Row(vm.MyList[0]));
-            Assert.Equal(new[] { "10042", "03DEC26", "PRN001", "L8R3XA", "MILLER/ANNA MS   ", null, null }, TestHost.Row(vm.MyList[1]));
-            Assert.Equal(new[] { "10041", "02DEC26", "PRN001", "K7Q2ZD", "SMITH/JOHN MR    ", "1254567890123", "BA 117 12DEC LHR JFK " }, TestHost.Row(vm.MyList[2]));
+            Assert.Equal(new[] { "10043", "05DEC26", "PRN002", "M9S4YB", null, "1257654321098", "AF 006 20DEC CDG JFK " }, Row(vm.MyList[0]));
+            Assert.Equal(new[] { "10042", "03DEC26", "PRN001", "L8R3XA", "MILLER/ANNA MS   ", null, null }, Row(vm.MyList[1]));
+            Assert.Equal(new[] { "10041", "02DEC26", "PRN001", "K7Q2ZD", "SMITH/JOHN MR    ", "1254567890123", "BA 117 12DEC LHR JFK " }, Row(vm.MyList[2]));
             Assert.Equal("3 available for retrieving MIR files found in PCC 7ABC", vm.LabelRespons);
         }
 
@@ -37,8 +42,8 @@ namespace MIR.Files.Retrieve.Tests
 
             RetrieveMIRViewModel vm = TestHost.Search("1xy");
 
-            Assert.Equal(new[] { "20002", null, "LN0043", null, "MILLER/ANNA MS   ", null, null }, TestHost.Row(vm.MyList[0]));
-            Assert.Equal(new[] { "20001", null, "LN0042", null, "SMITH/JOHN MR    ", null, "BA 117 12DEC LHR JFK " }, TestHost.Row(vm.MyList[1]));
+            Assert.Equal(new[] { "20002", null, "LN0043", null, "MILLER/ANNA MS   ", null, null }, Row(vm.MyList[0]));
+            Assert.Equal(new[] { "20001", null, "LN0042", null, "SMITH/JOHN MR    ", null, "BA 117 12DEC LHR JFK " }, Row(vm.MyList[1]));
             Assert.Equal("2 available for retrieving MIR files found in PCC 1XY", vm.LabelRespons);
         }
 

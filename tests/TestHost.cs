@@ -43,10 +43,5 @@ namespace MIR.Files.Retrieve.Tests
             }
             Assert.True(condition());
         }
-
-        public static string[] Row(MirFileData row)
-        {
-            return new[] { row.Seq_number, row.Date, row.Mir_printer, row.Locator, row.Passenger, row.Ticket_number, row.Segment };
-        }
     }
 }
