@@ -62,30 +62,6 @@ namespace MIR.Files.Retrieve.Tests
             Assert.False(new RetrieveMIRViewModel { PCC = "" }.RetrieveCommand.CanExecute(null));
         }
 
-        /// <summary>
-        /// Presses Pause while the first row is being added on the UI thread.
-        /// </summary>
-        class PauseOnFirstRow : SynchronizationContext
-        {
-            private readonly RetrieveMIRViewModel vm;
-            private bool pressed;
-
-            public PauseOnFirstRow(RetrieveMIRViewModel vm)
-            {
-                this.vm = vm;
-            }
-
-            public override void Send(SendOrPostCallback d, object state)
-            {
-                d(state);
-                if (!pressed)
-                {
-                    pressed = true;
-                    vm.PauseProcess.Execute(null);
-                }
-            }
-        }
-
         [Fact]
         public void PauseHoldsTheSearchAndContinueFinishesIt()
         {
@@ -97,14 +73,15 @@ namespace MIR.Files.Retrieve.Tests
                 "MIR;7ABC;10043;05DEC26;PRN002;M9S4YB;BROWN/PAUL MR;;");
             RetrieveMIRViewModel vm = new RetrieveMIRViewModel();
 
-            TestHost.Search("7ABC", vm, new PauseOnFirstRow(vm));
+            OnFirstRow ui = new OnFirstRow(() => vm.PauseProcess.Execute(null));
+            TestHost.Search("7ABC", vm, ui);
             Thread.Sleep(300);
 
             Assert.Equal("*** Paused ***", vm.LabelRespons);
             Assert.Equal("CONTINUE", vm.Pause_Continue_Label);
             Assert.Single(vm.MyList);
 
-            vm.PauseProcess.Execute(null);
+            ui.Send(x => vm.PauseProcess.Execute(null), null);
             TestHost.WaitUntil(() => vm.RetrieveCommand.CanExecute(null));
 
             Assert.Equal("PAUSE", vm.Pause_Continue_Label);

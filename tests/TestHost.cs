@@ -44,4 +44,32 @@ namespace MIR.Files.Retrieve.Tests
             Assert.True(condition());
         }
     }
+
+    /// <summary>
+    /// A UI thread that runs one thing at a time and does what the user does right after the first
+    /// row is added.
+    /// </summary>
+    class OnFirstRow : SynchronizationContext
+    {
+        private Action action;
+
+        public OnFirstRow(Action action)
+        {
+            this.action = action;
+        }
+
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            lock (this)
+            {
+                d(state);
+                Action first = action;
+                action = null;
+                if (first != null)
+                {
+                    first();
+                }
+            }
+        }
+    }
 }
