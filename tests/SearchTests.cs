@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Threading;
 using MIR.Files.Retrieve.ViewModels;
+using Travelport.Smartpoint.Helpers.UI;
 using Xunit;
 
 namespace MIR.Files.Retrieve.Tests
@@ -60,6 +61,21 @@ namespace MIR.Files.Retrieve.Tests
             Assert.Empty(vm.MyList);
 
             Assert.False(new RetrieveMIRViewModel { PCC = "" }.RetrieveCommand.CanExecute(null));
+        }
+
+        [Fact]
+        public void ReplyThatIsNoRecordEndsTheSearch()
+        {
+            TestHost.Data(
+                "SYSTEM;GALILEO",
+                "OFFICE;7ABC",
+                "MIR;7ABC;10041;02DEC26;PRN001;K7Q2ZD;SMITH/JOHN MR;;",
+                "MIR;7ABC;10042;03DEC26;PRN001;L8R3XA;MILLER/ANNA MS;;");
+
+            // The agent leaves the office in the terminal while the search walks its records.
+            RetrieveMIRViewModel vm = TestHost.Search("7ABC", null, new OnFirstRow(() => UIHelper.Instance.CurrentTEControl.Connection.CommunicationFactory.SendTerminalCommand("SEM/SU")));
+
+            Assert.Single(vm.MyList);
         }
 
         [Fact]

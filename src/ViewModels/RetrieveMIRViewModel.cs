@@ -300,8 +300,9 @@ namespace MIR.Files.Retrieve.ViewModels
                     respons = Helper.SendTerminalCommand("HQB/ACC/DS", true);
 
                     // HQB/ACC/DS shows the first record. The loop stops when the host replies ITEM
-                    // NOT AVAILABLE or when a new search cancels this one.
-                    while (!(respons.Contains("ITEM NOT AVAILABLE")) && !(ctsource.IsCancellationRequested))
+                    // NOT AVAILABLE or anything else that is not a record, or when a new search
+                    // cancels this one.
+                    while (!(respons.Contains("ITEM NOT AVAILABLE")) && respons.Contains("SEQ NO") && !(ctsource.IsCancellationRequested))
                     {
                         // Waiting here, after the loop test, means a pause takes effect before the
                         // next record is parsed and added.
@@ -362,7 +363,7 @@ namespace MIR.Files.Retrieve.ViewModels
                     // This host's layout has no date, record locator or ticket number. Those stay
                     // null and are passed as null to MirFileData.
                     string E_MIR_SN_ID = null, E_PASSENGER = null, E_MIR_PRINTER = null;
-                    while (!(respons.Contains("ITEM NOT AVAILABLE")) && !(ctsource.IsCancellationRequested))
+                    while (!(respons.Contains("ITEM NOT AVAILABLE")) && respons.Contains("SEQ NO") && !(ctsource.IsCancellationRequested))
                     {
                         resetEvent.Wait();
                         i++;

@@ -99,6 +99,10 @@ namespace Travelport.TravelData.Factory
 
         private string[] ShowRecord()
         {
+            if (office == null)
+            {
+                return new[] { "ERR: NO AGENCY" };
+            }
             shown = current >= 0 && current < records.Count ? records[current] : null;
             if (shown == null)
             {
