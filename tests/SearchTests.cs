@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using MIR.Files.Retrieve.ViewModels;
 using Travelport.Smartpoint.Helpers.UI;
 using Xunit;
@@ -103,6 +104,28 @@ namespace MIR.Files.Retrieve.Tests
             Assert.Equal("PAUSE", vm.Pause_Continue_Label);
             Assert.Equal(new[] { "10043", "10042", "10041" }, vm.MyList.Select(r => r.Seq_number));
             Assert.Equal("3 available for retrieving MIR files found in PCC 7ABC", vm.LabelRespons);
+        }
+
+        [Fact]
+        public async Task SearchingAgainWhilePausedEndsThePausedSearch()
+        {
+            TestHost.Data(
+                "SYSTEM;GALILEO",
+                "OFFICE;7ABC",
+                "MIR;7ABC;10041;02DEC26;PRN001;K7Q2ZD;SMITH/JOHN MR;;",
+                "MIR;7ABC;10042;03DEC26;PRN001;L8R3XA;MILLER/ANNA MS;;");
+            RetrieveMIRViewModel vm = new RetrieveMIRViewModel();
+            // The paused search runs on its own scheduler, whose completion tells that its task has ended.
+            ConcurrentExclusiveSchedulerPair pausedSearch = new ConcurrentExclusiveSchedulerPair();
+            await Task.Factory.StartNew(() => TestHost.Search("7ABC", vm, new OnFirstRow(() => vm.PauseProcess.Execute(null))), CancellationToken.None, TaskCreationOptions.None, pausedSearch.ConcurrentScheduler);
+            Thread.Sleep(300);
+
+            TestHost.Search("8XYZ", vm);
+            pausedSearch.Complete();
+
+            Assert.Same(pausedSearch.Completion, await Task.WhenAny(pausedSearch.Completion, Task.Delay(5000)));
+            Assert.Equal("Please check PCC", vm.LabelRespons);
+            Assert.False(vm.PauseProcess.CanExecute(null));
         }
     }
 }

@@ -208,8 +208,10 @@ namespace MIR.Files.Retrieve.ViewModels
         }
         private void ExecuteRetrieveCommand(object parameter)
         {
-            // Cancels any earlier search, then creates a fresh source for this one.
+            // Cancels any earlier search, then creates a fresh source for this one. A cancelled
+            // search ends without its last steps, so its Pause is withdrawn here.
             ctsource.Cancel();
+            ProcessStarted = false;
             ctsource = new CancellationTokenSource();
             CancellationToken ctoken = ctsource.Token;
 
@@ -302,11 +304,11 @@ namespace MIR.Files.Retrieve.ViewModels
                     // HQB/ACC/DS shows the first record. The loop stops when the host replies ITEM
                     // NOT AVAILABLE or anything else that is not a record, or when a new search
                     // cancels this one.
-                    while (!(respons.Contains("ITEM NOT AVAILABLE")) && respons.Contains("SEQ NO") && !(ctsource.IsCancellationRequested))
+                    while (!(respons.Contains("ITEM NOT AVAILABLE")) && respons.Contains("SEQ NO") && !(ctoken.IsCancellationRequested))
                     {
                         // Waiting here, after the loop test, means a pause takes effect before the
-                        // next record is parsed and added.
-                        resetEvent.Wait();
+                        // next record is parsed and added. A new search ends the wait by cancelling.
+                        resetEvent.Wait(ctoken);
                         i++;
                         // Each field is read at a fixed offset after its label with a fixed width.
                         // Here the value starts 9 characters after the start of "SEQ NO" and is 5
@@ -345,6 +347,8 @@ namespace MIR.Files.Retrieve.ViewModels
                         // Moves down to the next record for the next iteration.
                         respons = Helper.SendTerminalCommand("HQB/MD", true);
                     }
+                    // A cancelled search stops here: the new search signs out and reports itself.
+                    ctoken.ThrowIfCancellationRequested();
                     // The list is now descending by sequence number, so the next click on that
                     // column sorts ascending.
                     sortbydesflag1 = true;
@@ -352,7 +356,7 @@ namespace MIR.Files.Retrieve.ViewModels
                     labelrespons = string.Format("{0} available for retrieving MIR files found in PCC {1}", i - 1, PCC.ToUpper());
                     OnPropertyChanged("LabelRespons");
 
-                    // Signs back out of the emulated office once the walk ends or is cancelled.
+                    // Signs back out of the emulated office once the walk ends.
                     Helper.SendTerminalCommand("SEM/SU", true);
                 }
                 else
@@ -363,9 +367,9 @@ namespace MIR.Files.Retrieve.ViewModels
                     // This host's layout has no date, record locator or ticket number. Those stay
                     // null and are passed as null to MirFileData.
                     string E_MIR_SN_ID = null, E_PASSENGER = null, E_MIR_PRINTER = null;
-                    while (!(respons.Contains("ITEM NOT AVAILABLE")) && respons.Contains("SEQ NO") && !(ctsource.IsCancellationRequested))
+                    while (!(respons.Contains("ITEM NOT AVAILABLE")) && respons.Contains("SEQ NO") && !(ctoken.IsCancellationRequested))
                     {
-                        resetEvent.Wait();
+                        resetEvent.Wait(ctoken);
                         i++;
                         E_SEQ_NO = respons.Substring((respons.IndexOf("SEQ NO")) + 9, 5);
                         // The printer sits under a different label here than in the Galileo
@@ -385,6 +389,7 @@ namespace MIR.Files.Retrieve.ViewModels
                         uiContext.Send(x => { mylist.Add(new MirFileData(E_SEQ_NO, E_MIR_SN_ID, E_MIR_PRINTER, E_MIR_SN_ID, E_PASSENGER, E_MIR_SN_ID, E_ORG_DEST)); mylist = new ObservableCollection<MirFileData>(mylist.OrderByDescending(n => n.Seq_number)); OnPropertyChanged("MyList"); }, null);
                         respons = Helper.SendTerminalCommand("HQB/MD", true);
                     }
+                    ctoken.ThrowIfCancellationRequested();
                     sortbydesflag1 = true;
 
                     labelrespons = string.Format("{0} available for retrieving MIR files found in PCC {1}", i - 1, PCC.ToUpper());
