@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using MIR.Files.Retrieve.ViewModels;
 using Xunit;
 
@@ -8,7 +9,7 @@ namespace MIR.Files.Retrieve.Tests
 {
     public class ListTests
     {
-        private static RetrieveMIRViewModel SearchThreeRecords()
+        private static RetrieveMIRViewModel SearchThreeRecords(RetrieveMIRViewModel vm = null, SynchronizationContext uiContext = null)
         {
             TestHost.Data(
                 "SYSTEM;GALILEO",
@@ -17,7 +18,7 @@ namespace MIR.Files.Retrieve.Tests
                 "MIR;7ABC;10041;02DEC26;PRN001;K7Q2ZD;SMITH/JOHN MR;1254567890123;BA 117 12DEC LHR JFK",
                 "MIR;7ABC;10042;05DEC26;PRN002;M9S4YB;;1257654321098;AF 006 20DEC CDG JFK",
                 "MIR;7ABC;10043;03DEC26;PRN001;L8R3XA;ADAMS/ANNA MS;;");
-            return TestHost.Search("7ABC");
+            return TestHost.Search("7ABC", vm, uiContext);
         }
 
         [Fact]
@@ -32,6 +33,23 @@ namespace MIR.Files.Retrieve.Tests
             vm.RetrieveSelectedFiles.Execute(null);
 
             Assert.Equal("2 MIR files retransmitted, but 1 were not, please check status of MIR-printer", vm.Label2);
+        }
+
+        [Fact]
+        public void ResendWaitsUntilTheSearchHasWalkedAllRecords()
+        {
+            RetrieveMIRViewModel vm = new RetrieveMIRViewModel();
+            SearchThreeRecords(vm, new OnFirstRow(() =>
+            {
+                vm.MyList[0].IsSelected = true;
+                if (vm.RetrieveSelectedFiles.CanExecute(null))
+                {
+                    vm.RetrieveSelectedFiles.Execute(null);
+                }
+            }));
+
+            Assert.Equal(3, vm.MyList.Count);
+            Assert.True(vm.RetrieveSelectedFiles.CanExecute(null));
         }
 
         [Fact]

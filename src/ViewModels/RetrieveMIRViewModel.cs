@@ -132,7 +132,9 @@ namespace MIR.Files.Retrieve.ViewModels
         {
             get
             {
-                return retrieveSelectedFiles ?? (retrieveSelectedFiles = new RelayCommand(ExecuteRetrieveSelectedFilesCommand, o => (ifselected())));
+                // Resending signs into the office and back out, so it waits until no search walks
+                // the records.
+                return retrieveSelectedFiles ?? (retrieveSelectedFiles = new RelayCommand(ExecuteRetrieveSelectedFilesCommand, o => (ifselected() && !ProcessStarted)));
 
             }
         }
