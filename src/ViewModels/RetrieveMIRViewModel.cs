@@ -355,7 +355,7 @@ namespace MIR.Files.Retrieve.ViewModels
                     // column sorts ascending.
                     sortbydesflag1 = true;
 
-                    labelrespons = string.Format("{0} available for retrieving MIR files found in PCC {1}", i - 1, PCC.ToUpper());
+                    labelrespons = string.Format("{0} available for retrieving MIR files found in PCC {1}", i - 1, tempPCC.ToUpper());
                     OnPropertyChanged("LabelRespons");
 
                     // Signs back out of the emulated office once the walk ends.
@@ -394,7 +394,7 @@ namespace MIR.Files.Retrieve.ViewModels
                     ctoken.ThrowIfCancellationRequested();
                     sortbydesflag1 = true;
 
-                    labelrespons = string.Format("{0} available for retrieving MIR files found in PCC {1}", i - 1, PCC.ToUpper());
+                    labelrespons = string.Format("{0} available for retrieving MIR files found in PCC {1}", i - 1, tempPCC.ToUpper());
                     OnPropertyChanged("LabelRespons");
 
                     Helper.SendTerminalCommand("SEM/SU", true);
