@@ -14,6 +14,16 @@ namespace MIR.Files.Retrieve.Tests
             return new[] { row.Seq_number, row.Date, row.Mir_printer, row.Locator, row.Passenger, row.Ticket_number, row.Segment };
         }
 
+        private static void ThreeRecords()
+        {
+            TestHost.Data(
+                "SYSTEM;GALILEO",
+                "OFFICE;7ABC",
+                "MIR;7ABC;10041;02DEC26;PRN001;K7Q2ZD;SMITH/JOHN MR;;",
+                "MIR;7ABC;10042;03DEC26;PRN001;L8R3XA;MILLER/ANNA MS;;",
+                "MIR;7ABC;10043;05DEC26;PRN002;M9S4YB;BROWN/PAUL MR;;");
+        }
+
         [Fact]
         public void GalileoSearchListsRecordsNewestFirst()
         {
@@ -67,11 +77,7 @@ namespace MIR.Files.Retrieve.Tests
         [Fact]
         public void ReplyThatIsNoRecordEndsTheSearch()
         {
-            TestHost.Data(
-                "SYSTEM;GALILEO",
-                "OFFICE;7ABC",
-                "MIR;7ABC;10041;02DEC26;PRN001;K7Q2ZD;SMITH/JOHN MR;;",
-                "MIR;7ABC;10042;03DEC26;PRN001;L8R3XA;MILLER/ANNA MS;;");
+            ThreeRecords();
 
             // The agent leaves the office in the terminal while the search walks its records.
             RetrieveMIRViewModel vm = TestHost.Search("7ABC", null, new OnFirstRow(() => UIHelper.Instance.CurrentTEControl.Connection.CommunicationFactory.SendTerminalCommand("SEM/SU")));
@@ -82,12 +88,7 @@ namespace MIR.Files.Retrieve.Tests
         [Fact]
         public void PauseHoldsTheSearchAndContinueFinishesIt()
         {
-            TestHost.Data(
-                "SYSTEM;GALILEO",
-                "OFFICE;7ABC",
-                "MIR;7ABC;10041;02DEC26;PRN001;K7Q2ZD;SMITH/JOHN MR;;",
-                "MIR;7ABC;10042;03DEC26;PRN001;L8R3XA;MILLER/ANNA MS;;",
-                "MIR;7ABC;10043;05DEC26;PRN002;M9S4YB;BROWN/PAUL MR;;");
+            ThreeRecords();
             RetrieveMIRViewModel vm = new RetrieveMIRViewModel();
 
             OnFirstRow ui = new OnFirstRow(() => vm.PauseProcess.Execute(null));
@@ -109,11 +110,7 @@ namespace MIR.Files.Retrieve.Tests
         [Fact]
         public async Task SearchingAgainWhilePausedEndsThePausedSearch()
         {
-            TestHost.Data(
-                "SYSTEM;GALILEO",
-                "OFFICE;7ABC",
-                "MIR;7ABC;10041;02DEC26;PRN001;K7Q2ZD;SMITH/JOHN MR;;",
-                "MIR;7ABC;10042;03DEC26;PRN001;L8R3XA;MILLER/ANNA MS;;");
+            ThreeRecords();
             RetrieveMIRViewModel vm = new RetrieveMIRViewModel();
             // The paused search runs on its own scheduler, whose completion tells that its task has ended.
             ConcurrentExclusiveSchedulerPair pausedSearch = new ConcurrentExclusiveSchedulerPair();
