@@ -323,7 +323,7 @@ namespace MIR.Files.Retrieve.ViewModels
                         // The 27-character window can run into the line-break tag, so its leading
                         // part is removed. A name that starts with eleven spaces means there is no
                         // passenger, and it becomes null.
-                        E_PASSENGER_NAME = respons.Substring((respons.IndexOf("N/>1-")) + 5, 27).Replace("<CARRIAGE_", ""); ;
+                        E_PASSENGER_NAME = respons.Substring((respons.IndexOf("N/>1-")) + 5, 27).Replace("<CARRIAGE_", "");
                         if (E_PASSENGER_NAME.StartsWith("           "))
                         {
                             E_PASSENGER_NAME = null;
@@ -377,7 +377,7 @@ namespace MIR.Files.Retrieve.ViewModels
                         // The printer sits under a different label here than in the Galileo
                         // layout.
                         E_MIR_PRINTER = respons.Substring((respons.IndexOf("OUTPUT LNIATA")) + 16, 6);
-                        E_PASSENGER = respons.Substring((respons.IndexOf("N/>1-")) + 5, 27).Replace("<CARRIAGE_", ""); ;
+                        E_PASSENGER = respons.Substring((respons.IndexOf("N/>1-")) + 5, 27).Replace("<CARRIAGE_", "");
                         if (E_PASSENGER.StartsWith("           "))
                         {
                             E_PASSENGER = null;
