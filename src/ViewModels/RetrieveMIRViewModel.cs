@@ -523,8 +523,7 @@ namespace MIR.Files.Retrieve.ViewModels
 
                 if (FileName != null)
                 {
-                    int FileType = sfd.FilterIndex;
-                    switch (FileType)
+                    switch (sfd.FilterIndex)
                     {
                         case 1:
                             using (System.IO.StreamWriter file =
