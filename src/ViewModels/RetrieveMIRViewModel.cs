@@ -79,10 +79,10 @@ namespace MIR.Files.Retrieve.ViewModels
             get { return pause_continue_label; }
         }
         /// <summary>
-        /// Starts at 1 and is incremented once per record, so the record count is always i - 1. For
-        /// example, three records leave i at 4 and the label shows 3.
+        /// Starts at 1 and is incremented once per record, so the record count is always
+        /// recordCounter - 1. For example, three records leave it at 4 and the label shows 3.
         /// </summary>
-        private int i = 1;
+        private int recordCounter = 1;
         /// <summary>
         /// Holds the PCC that passed the sign-in checks, so resending uses that office even if the
         /// PCC box is edited after the search.
@@ -221,7 +221,7 @@ namespace MIR.Files.Retrieve.ViewModels
             // through Send.
             SynchronizationContext uiContext = SynchronizationContext.Current;
 
-            i = 1;
+            recordCounter = 1;
 
             isRunning = true;
 
@@ -311,7 +311,7 @@ namespace MIR.Files.Retrieve.ViewModels
                         // Waiting here, after the loop test, means a pause takes effect before the
                         // next record is parsed and added. A new search ends the wait by cancelling.
                         resetEvent.Wait(ctoken);
-                        i++;
+                        recordCounter++;
                         // Each field is read at a fixed offset after its label with a fixed width.
                         // Here the value starts 9 characters after the start of "SEQ NO" and is 5
                         // characters long. A reply shorter than that makes Substring throw.
@@ -355,7 +355,7 @@ namespace MIR.Files.Retrieve.ViewModels
                     // column sorts ascending.
                     sortbydesflag1 = true;
 
-                    labelrespons = string.Format("{0} available for retrieving MIR files found in PCC {1}", i - 1, tempPCC.ToUpper());
+                    labelrespons = string.Format("{0} available for retrieving MIR files found in PCC {1}", recordCounter - 1, tempPCC.ToUpper());
                     OnPropertyChanged("LabelRespons");
 
                     // Signs back out of the emulated office once the walk ends.
@@ -372,7 +372,7 @@ namespace MIR.Files.Retrieve.ViewModels
                     while (!(respons.Contains("ITEM NOT AVAILABLE")) && respons.Contains("SEQ NO") && !(ctoken.IsCancellationRequested))
                     {
                         resetEvent.Wait(ctoken);
-                        i++;
+                        recordCounter++;
                         E_SEQ_NO = respons.Substring((respons.IndexOf("SEQ NO")) + 9, 5);
                         // The printer sits under a different label here than in the Galileo
                         // layout.
@@ -394,7 +394,7 @@ namespace MIR.Files.Retrieve.ViewModels
                     ctoken.ThrowIfCancellationRequested();
                     sortbydesflag1 = true;
 
-                    labelrespons = string.Format("{0} available for retrieving MIR files found in PCC {1}", i - 1, tempPCC.ToUpper());
+                    labelrespons = string.Format("{0} available for retrieving MIR files found in PCC {1}", recordCounter - 1, tempPCC.ToUpper());
                     OnPropertyChanged("LabelRespons");
 
                     Helper.SendTerminalCommand("SEM/SU", true);
